@@ -4,15 +4,12 @@ using Slb.Ocean.Core;
 using System.Drawing;
 using Slb.Ocean.Petrel.Workflow;
 using Slb.Ocean.Petrel;
-using Slb.Ocean.Petrel.DomainObject.Internal;
-using Slb.Ocean.Petrel.DomainObject.Well;
 using Slb.Ocean.Petrel.DomainObject.Shapes;
 using Slb.Ocean.Geometry;
 using Slb.Ocean.Petrel.DomainObject;
 using Shape = Slb.Ocean.Geometry.IPolyline3;
 using Slb.Ocean.Petrel.UI;
 using Slb.Ocean.Petrel.UI.Controls;
-using Slb.Ocean.Petrel.DomainObject.PillarGrid;
 
 namespace Fault_Plus_2016_V1
 {
@@ -219,7 +216,7 @@ namespace Fault_Plus_2016_V1
                         // vertices 1, 2, 3, 4. plotPoint2 gets 4, 5, then wraps to 0, 1. Both
                         // pieces share the two split vertices.
                         Point3[] plotPoint1 = new Point3[pointNum + 1];
-                        Point3[] plotPoint2 = new Point3[newPoints1.Count - pointNum + 2];
+                        Point3[] plotPoint2 = new Point3[newPoints1.Count - pointNum + 1];
 
                         for (int i = pointNum1; i <= pointNum2; i++)
                         {

@@ -32,6 +32,7 @@ namespace Fault_Plus_2016_V1
             this.presentationB1.Name = "presentationB1";
             this.presentationB1.Size = new System.Drawing.Size(205, 25);
             this.presentationB1.TabIndex = 27;
+            this.presentationB1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.presentationBox1_KeyDown);
             // 
             // label3
             // 

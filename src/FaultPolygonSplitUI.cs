@@ -21,6 +21,7 @@ namespace Fault_Plus_2016_V1
             this.workstepFSplit = workstep1;
             this.argsFSplit = args1;
             this.context = context;
+            FBS_UpdateGuiFromArgs();
         }
         /// <summary>
         /// Shows the set's name and icon, falling back to its Name and a well icon when the

@@ -129,8 +129,8 @@ namespace Fault_Plus_2016_V1
                     // Every run creates new folders rather than reusing existing ones; the first
                     // is named after the input set.
                     Collection upperCollect = project.CreateCollection(arguments.name_Pls);
-                    Collection lowerCollect = project.CreateCollection("upperline");
-                    Collection upperCollectNew = project.CreateCollection("lowerline");
+                    Collection lowerCollect = project.CreateCollection("lowerline");
+                    Collection upperCollectNew = project.CreateCollection("upperline");
 
                     var domain = arguments.Pls.Domain;
                     transaction.Lock(upperCollect);
@@ -146,6 +146,8 @@ namespace Fault_Plus_2016_V1
                         var vert1 = pol1.GetEnumerator();
                         Point3 firstPoint = null;
                         Point3 secondPoint = null;
+                        mark1 = 0;
+                        mark2 = 0;
                         // Starting at double.MinValue lets the first distinct pair win. With fewer
                         // than two distinct vertices, no pair is recorded for this polyline.
                         double maxDistance = double.MinValue;
@@ -205,7 +207,7 @@ namespace Fault_Plus_2016_V1
                             pointNum1 = mark2;
                             pointNum2 = mark1;
                         }
-                        else if (mark1 < mark2)
+                        else
                         {
                             pointNum1 = mark1;
                             pointNum2 = mark2;

@@ -30,7 +30,7 @@ namespace FaultPlus.Tests
 
             Run(Input(v));
 
-            Assert.Equal(new[] { "Input", "Faults", "upperline", "lowerline" }, PetrelProject.PrimaryProject.Collections.Select(c => c.Name));
+            Assert.Equal(new[] { "Input", "Faults", "lowerline", "upperline" }, PetrelProject.PrimaryProject.Collections.Select(c => c.Name));
             PolylineSet lower = PetrelProject.PrimaryProject.Collections[2].PolylineSets.Single();
             PolylineSet upper = PetrelProject.PrimaryProject.Collections[3].PolylineSets.Single();
             Assert.Equal("Lower_Line0", lower.Name);

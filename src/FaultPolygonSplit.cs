@@ -128,22 +128,22 @@ namespace Fault_Plus_2016_V1
                     transaction.Lock(project);
                     // Every run creates new folders rather than reusing existing ones; the first
                     // is named after the input set.
-                    Collection upperCollect = project.CreateCollection(arguments.name_Pls);
+                    Collection plsCollect = project.CreateCollection(arguments.name_Pls);
                     Collection lowerCollect = project.CreateCollection("lowerline");
-                    Collection upperCollectNew = project.CreateCollection("upperline");
+                    Collection upperCollect = project.CreateCollection("upperline");
 
                     var domain = arguments.Pls.Domain;
-                    transaction.Lock(upperCollect);
+                    transaction.Lock(plsCollect);
                     int mark1 = 0;
                     int mark2 = 0;
                     int pol_num = 0;
                     // mark1 and mark2 hold list positions of the farthest pair found for the
                     // current polyline.
-                    PolylineSet polyline1 = arguments.Pls;
+                    PolylineSet polylineSet = arguments.Pls;
                        
-                    foreach (var pol1 in polyline1.GetPolylines())
+                    foreach (var polyline in polylineSet.GetPolylines())
                     {
-                        var vert1 = pol1.GetEnumerator();
+                        var vertices = polyline.GetEnumerator();
                         Point3 firstPoint = null;
                         Point3 secondPoint = null;
                         mark1 = 0;
@@ -152,32 +152,32 @@ namespace Fault_Plus_2016_V1
                         // than two distinct vertices, no pair is recorded for this polyline.
                         double maxDistance = double.MinValue;
                         double currentDistance = double.MinValue;
-                        List<Point3> newPoints1 = new List<Point3>();
-                        while (vert1.MoveNext())
+                        List<Point3> points = new List<Point3>();
+                        while (vertices.MoveNext())
                         {
-                            newPoints1.Add(vert1.Current);
+                            points.Add(vertices.Current);
                         }
                         // Brute-force search over all ordered pairs, O(n²) in the vertex count.
                         // Strict ">" keeps the first pair found on a tie. The outer vertex is met
                         // first in list order, so mark1 is normally the lower index.
-                        foreach (var vertex in newPoints1)
+                        foreach (var vertex in points)
                         {
-                            foreach (var vertex1 in newPoints1)
+                            foreach (var otherVertex in points)
                             {
                                 // Pairs that compare equal are skipped, so a repeated point is
                                 // never paired with itself.
-                                if (!vertex.Equals(vertex1))
+                                if (!vertex.Equals(otherVertex))
                                 {
-                                    currentDistance = vertex.Distance(vertex1);
+                                    currentDistance = vertex.Distance(otherVertex);
                                     if (currentDistance > maxDistance)
                                     {
                                         maxDistance = currentDistance;
                                         firstPoint = vertex;
                                         // IndexOf returns the first equal element, so a repeated
                                         // point maps to its earliest position.
-                                        mark1 = newPoints1.IndexOf(vertex);
-                                        secondPoint = vertex1;
-                                        mark2 = newPoints1.IndexOf(vertex1);
+                                        mark1 = points.IndexOf(vertex);
+                                        secondPoint = otherVertex;
+                                        mark2 = points.IndexOf(otherVertex);
                                     }
                                 }
                             }
@@ -188,13 +188,13 @@ namespace Fault_Plus_2016_V1
                         transaction.Lock(lowerCollect);
                         // Numbered per input polyline from 0, so the first gives Lower_Line0 and
                         // Upper_Line0.
-                        PolylineSet newFaultPol = lowerCollect.CreatePolylineSet("Lower_Line" + pol_num);
-                        transaction.Lock(newFaultPol);
+                        PolylineSet lowFaultPol = lowerCollect.CreatePolylineSet("Lower_Line" + pol_num);
+                        transaction.Lock(lowFaultPol);
                         // New sets take the input's domain.
-                        newFaultPol.Domain = domain;
+                        lowFaultPol.Domain = domain;
 
-                        transaction.Lock(upperCollectNew);
-                        PolylineSet upFaultPol = upperCollectNew.CreatePolylineSet("Upper_Line" + pol_num);
+                        transaction.Lock(upperCollect);
+                        PolylineSet upFaultPol = upperCollect.CreatePolylineSet("Upper_Line" + pol_num);
                         transaction.Lock(upFaultPol);
                         upFaultPol.Domain = domain;
 
@@ -218,55 +218,55 @@ namespace Fault_Plus_2016_V1
                         // vertices 1, 2, 3, 4. plotPoint2 gets 4, 5, then wraps to 0, 1. Both
                         // pieces share the two split vertices.
                         Point3[] plotPoint1 = new Point3[pointNum + 1];
-                        Point3[] plotPoint2 = new Point3[newPoints1.Count - pointNum + 1];
+                        Point3[] plotPoint2 = new Point3[points.Count - pointNum + 1];
 
                         for (int i = pointNum1; i <= pointNum2; i++)
                         {
-                            plotPoint1[i - pointNum1] = newPoints1[i];
+                            plotPoint1[i - pointNum1] = points[i];
                         }
                         // Second piece runs from the larger index to the end of the list.
-                        for (int i = pointNum2; i < newPoints1.Count; i++)
+                        for (int i = pointNum2; i < points.Count; i++)
                         {
-                            plotPoint2[i - pointNum2] = newPoints1[i];
+                            plotPoint2[i - pointNum2] = points[i];
                         }
-                        int pointNum3 = newPoints1.Count - pointNum2;
+                        int pointNum3 = points.Count - pointNum2;
 
                         // It then wraps to the start up to and including the smaller index,
                         // covering the polygon's other side.
                         for (int j = 0; j <= pointNum1; j++)
                         {
-                            plotPoint2[pointNum3 + j] = newPoints1[j];
+                            plotPoint2[pointNum3 + j] = points[j];
                         }
 
                         shape[0] = new Polyline3(plotPoint1);
-                        newFaultPol.Polylines = shape;
+                        lowFaultPol.Polylines = shape;
 
                         shape[0] = new Polyline3(plotPoint2);
                         upFaultPol.Polylines = shape;
 
                         // Statistics are read from the sets as first assigned, before any swap.
-                        Statistics statisticsNew1 = StatisticsService.GetStatistics(newFaultPol);
-                        Statistics statisticsNew2 = StatisticsService.GetStatistics(upFaultPol);
+                        Statistics statistics1 = StatisticsService.GetStatistics(lowFaultPol);
+                        Statistics statistics2 = StatisticsService.GetStatistics(upFaultPol);
 
-                        double newStatistics1 = 0.0;
-                        double newStatistics2 = 0.0;
+                        double mean1 = 0.0;
+                        double mean2 = 0.0;
                         // If no "Mean" attribute is present, the value stays 0.0.
-                        foreach (var attribute in statisticsNew1.Attributes)
+                        foreach (var attribute in statistics1.Attributes)
                         {
                             if (attribute.Key == "Mean")
-                                newStatistics1 = double.Parse(attribute.Value);
+                                mean1 = double.Parse(attribute.Value);
                         }
-                        foreach (var attribute in statisticsNew2.Attributes)
+                        foreach (var attribute in statistics2.Attributes)
                         {
                             if (attribute.Key == "Mean")
-                                newStatistics2 = double.Parse(attribute.Value);
+                                mean2 = double.Parse(attribute.Value);
                         }
                         // After this swap, the Lower_Line set holds the piece with the smaller or
                         // equal mean, and Upper_Line the larger.
-                        if (newStatistics1 > newStatistics2)
+                        if (mean1 > mean2)
                         {
                             shape[0] = new Polyline3(plotPoint2);
-                            newFaultPol.Polylines = shape;
+                            lowFaultPol.Polylines = shape;
 
                             shape[0] = new Polyline3(plotPoint1);
                             upFaultPol.Polylines = shape;

@@ -144,8 +144,6 @@ namespace Fault_Plus_2016_V1
                     foreach (var polyline in polylineSet.GetPolylines())
                     {
                         var vertices = polyline.GetEnumerator();
-                        Point3 firstPoint = null;
-                        Point3 secondPoint = null;
                         mark1 = 0;
                         mark2 = 0;
                         // Starting at double.MinValue lets the first distinct pair win. With fewer
@@ -172,11 +170,9 @@ namespace Fault_Plus_2016_V1
                                     if (currentDistance > maxDistance)
                                     {
                                         maxDistance = currentDistance;
-                                        firstPoint = vertex;
                                         // IndexOf returns the first equal element, so a repeated
                                         // point maps to its earliest position.
                                         mark1 = points.IndexOf(vertex);
-                                        secondPoint = otherVertex;
                                         mark2 = points.IndexOf(otherVertex);
                                     }
                                 }

@@ -15,11 +15,11 @@ namespace Fault_Plus_2016_V1
         private FaultPolygonSplit workstepFSplit;
         private FaultPolygonSplit.Arguments argsFSplit;
         private WorkflowContext context;
-        public FaultPolygonSplitUI(FaultPolygonSplit workstep1, FaultPolygonSplit.Arguments args1, WorkflowContext context)
+        public FaultPolygonSplitUI(FaultPolygonSplit workstep, FaultPolygonSplit.Arguments args, WorkflowContext context)
         {
             InitializeComponent();
-            this.workstepFSplit = workstep1;
-            this.argsFSplit = args1;
+            this.workstepFSplit = workstep;
+            this.argsFSplit = args;
             this.context = context;
             FBS_UpdateGuiFromArgs();
         }

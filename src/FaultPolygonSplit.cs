@@ -195,8 +195,8 @@ namespace Fault_Plus_2016_V1
                         upFaultPol.Domain = domain;
 
                         Shape[] shape = new Shape[1];
-                        int pointNum1 = int.MinValue;
-                        int pointNum2 = int.MinValue;
+                        int pointNum1;
+                        int pointNum2;
                         // pointNum1 ends as the smaller index and pointNum2 as the larger.
                         if (mark1 > mark2)
                         {
